@@ -20,7 +20,7 @@ namespace Tools
         /// <summary>
         /// No setter; callers can read and change the table's contents but cannot replace it.
         /// </summary>
-        private Hashtable hashObject;
+        private Hashtable hashObject = new Hashtable();
         /// <summary>
         /// 数据表
         /// </summary>

@@ -28,6 +28,19 @@ namespace Tools
         /// 字节转字符串
         /// </summary>
         /// <param name="bAry">字符串</param>
+        /// <param name="enc">编码格式</param>
+        /// <param name="start">保存起始位</param>
+        /// <param name="length">字符串长度</param>
+        /// <returns></returns>
+        public static string Byte2string(byte[] bAry, string enc, int start, int length)
+        {
+            return Encoding.GetEncoding(enc).GetString(bAry, start, length);
+        }
+
+        /// <summary>
+        /// 字节转字符串
+        /// </summary>
+        /// <param name="bAry">字符串</param>
         /// <param name="start">保存起始位</param>
         /// <param name="length">字符串长度</param>
         /// <returns></returns>
@@ -91,6 +104,25 @@ namespace Tools
         public static int AmfBytes2int(byte[] bAry)
         {
             return Common.AmfBytes2int(bAry, 0);
+        }
+
+        /// <summary>
+        /// Amf对象转int：读取从start开始的AMF3变长整数（U29，1到4个字节）
+        /// </summary>
+        /// <param name="bAry"></param>
+        /// <param name="start">起始位</param>
+        /// <returns></returns>
+        public static int AmfBytes2int(byte[] bAry, int start)
+        {
+            int iValue = 0;
+            for (int i = 0; i < 3; i++)
+            {
+                byte b = bAry[start + i];
+                if ((b & 0x80) == 0)
+                    return (iValue << 7) | b;
+                iValue = (iValue << 7) | (b & 0x7F);
+            }
+            return (iValue << 8) | bAry[start + 3];
         }
 
         /// <summary>

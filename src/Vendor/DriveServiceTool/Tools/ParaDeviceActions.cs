@@ -5,11 +5,8 @@ using System.IO;
 
 using Vendor.DriveServiceTool.Interfaces;
 using Vendor.DriveServiceTool.Abstracts;
-using Vendor.DriveServiceTool.IFrame;
 using Vendor.DriveServiceTool.GeneralRessources;
-using Vendor.DriveServiceTool.Controls;
 using Vendor.DriveServiceTool.DataSet;
-using Vendor.DriveServiceTool.ImportFilter;
 
 namespace Vendor.DriveServiceTool.Tools
 {
