@@ -161,10 +161,7 @@ namespace Tools
                 string strHeaderName = ReadUtf8((int)ReadUInt(2));
                 iPos++;
                 iHeaderLength = (ushort)ReadUInt(4);
-                byte[] bAryHeader = new byte[iHeaderLength];
-                Array.Copy(bAryPayload, iPos, bAryHeader, 0, iHeaderLength);
-                iPos += iHeaderLength;
-                alHeader.Add(new DictionaryEntry(strHeaderName, bAryHeader));
+                alHeader.Add(new DictionaryEntry(strHeaderName, ReadBytes(iHeaderLength)));
             }
             iBodyCount = (ushort)ReadUInt(2);
             // 目标为"/N/onResult"或"/N/onStatus"
@@ -235,13 +232,22 @@ namespace Tools
         }
 
         /// <summary>
+        /// 读取指定数量的原始字节
+        /// </summary>
+        private byte[] ReadBytes(int iLength)
+        {
+            byte[] bAry = new byte[iLength];
+            Array.Copy(bAryPayload, iPos, bAry, 0, iLength);
+            iPos += iLength;
+            return bAry;
+        }
+
+        /// <summary>
         /// 读取大端浮点数
         /// </summary>
         private double ReadDouble()
         {
-            byte[] bAry = new byte[8];
-            Array.Copy(bAryPayload, iPos, bAry, 0, 8);
-            iPos += 8;
+            byte[] bAry = ReadBytes(8);
             if (BitConverter.IsLittleEndian)
                 Array.Reverse(bAry);
             return BitConverter.ToDouble(bAry, 0);
@@ -289,9 +295,7 @@ namespace Tools
                     alObject.Add(date);
                     return date;
                 case AmfDefine.AmfType.ByteArray:
-                    byte[] bAry = new byte[iRef >> 1];
-                    Array.Copy(bAryPayload, iPos, bAry, 0, bAry.Length);
-                    iPos += bAry.Length;
+                    byte[] bAry = ReadBytes(iRef >> 1);
                     alObject.Add(bAry);
                     return bAry;
                 case AmfDefine.AmfType.Array:
