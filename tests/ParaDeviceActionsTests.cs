@@ -85,6 +85,42 @@ public class ParaDeviceActionsTests
     }
 
     [Fact]
+    public void LoadFromFileProposesTheSavedFileAndDisposesThePrompt()
+    {
+        StandInDevice device = new StandInDevice("Antrieb." + Guid.NewGuid().ToString("N"), "geheim") { ParaSetProtected = true };
+        string strFile = Path.Combine(service.DirDocuments_DeviceSettings, device.ToString().Replace('.', '_') + ".dmdvadj");
+        device.ParaSet["Rampe"] = "350";
+        new SaveToFile(device, strFile).ShowDialog();
+        device.ParaSet["Rampe"] = "0";
+        DataSetPasswordPrompt prompt = null;
+        bool bAccepted = false;
+        Timer timer = new Timer { Interval = 200 };
+        timer.Tick += (sender, e) =>
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                if (form is DataSetPasswordPrompt)
+                {
+                    prompt = (DataSetPasswordPrompt)form;
+                    prompt.Controls.OfType<TextBox>().Single().Text = "geheim";
+                    prompt.Controls.OfType<Button>().Single().PerformClick();
+                }
+                else if (!bAccepted && form.AcceptButton != null)
+                {
+                    bAccepted = true;
+                    form.AcceptButton.PerformClick();
+                }
+                else
+                    form.Close();
+        };
+        timer.Start();
+        new ParaDeviceActions(device).LoadSettingFromFile();
+        timer.Dispose();
+        File.Delete(strFile);
+        Assert.Equal("350", device.ParaSet["Rampe"]);
+        Assert.True(prompt.IsDisposed);
+    }
+
+    [Fact]
     public void PasswordPromptGivesOkOnlyForTheDevicePassword()
     {
         using (DataSetPasswordPrompt prompt = new DataSetPasswordPrompt(new StandInDevice("Antrieb.1", "geheim")))

@@ -36,9 +36,9 @@ namespace Vendor.DriveServiceTool.Tools
                 // without OK aborts silently, without saving.
                 if (device.IsParaSetProtected())
                 {
-                    DataSetPasswordPrompt pasw = new DataSetPasswordPrompt(this.device);
-                    if (pasw.ShowDialog() != DialogResult.OK)
-                        return;
+                    using (DataSetPasswordPrompt pasw = new DataSetPasswordPrompt(this.device))
+                        if (pasw.ShowDialog() != DialogResult.OK)
+                            return;
                 }
 
                 // The wait message is shown only after every check has passed. The finally block
@@ -73,9 +73,9 @@ namespace Vendor.DriveServiceTool.Tools
 
                 if (device.IsParaSetProtected())
                 {
-                    DataSetPasswordPrompt pasw = new DataSetPasswordPrompt(this.device);
-                    if (pasw.ShowDialog() != DialogResult.OK)
-                        return;
+                    using (DataSetPasswordPrompt pasw = new DataSetPasswordPrompt(this.device))
+                        if (pasw.ShowDialog() != DialogResult.OK)
+                            return;
                 }
 
                 wait = ((IService)(Abstracts.BService.Instance as IRegisterService)).WaitMessage;
@@ -112,8 +112,8 @@ namespace Vendor.DriveServiceTool.Tools
             if (saveFileDialog_DeviceAdjustment.ShowDialog() != DialogResult.OK)
                 return;
 
-            SaveToFile saveToFile = new SaveToFile(this.device, this.saveFileDialog_DeviceAdjustment.FileName);
-            saveToFile.ShowDialog();
+            using (SaveToFile saveToFile = new SaveToFile(this.device, this.saveFileDialog_DeviceAdjustment.FileName))
+                saveToFile.ShowDialog();
 
         }
 
@@ -132,16 +132,17 @@ namespace Vendor.DriveServiceTool.Tools
 
             if (device.IsParaSetProtected())
             {
-                DataSetPasswordPrompt pasw = new DataSetPasswordPrompt(this.device);
-                if (pasw.ShowDialog() != DialogResult.OK)
-                    return;
+                using (DataSetPasswordPrompt pasw = new DataSetPasswordPrompt(this.device))
+                    if (pasw.ShowDialog() != DialogResult.OK)
+                        return;
             }
 
             //Versuch, das Passende Datenset vorzuschlagen
             string strInitialPath = this.device.ToString();
-            strInitialPath = Abstracts.Tools.Replace(strInitialPath, '.', '_');
-            // The file dialog only proposes the device-derived name when a file with exactly that
-            // name already exists in the settings directory. Otherwise the name field is cleared.
+            strInitialPath = Abstracts.Tools.Replace(strInitialPath, '.', '_') + "." + this.openFileDialog_DeviceAdjustment.DefaultExt;
+            // The file dialog only proposes the device-derived name, with the default extension that
+            // saving appends, when such a file already exists in the settings directory. Otherwise
+            // the name field is cleared.
             if (System.IO.File.Exists(((IService)(BService.Instance as IRegisterService)).Directories.DirDocuments_DeviceSettings + "\\" + strInitialPath))
                 this.openFileDialog_DeviceAdjustment.FileName = strInitialPath;
             else
@@ -155,16 +156,18 @@ namespace Vendor.DriveServiceTool.Tools
             if (openFileDialog_DeviceAdjustment.ShowDialog() == DialogResult.Cancel)
                 return;
 
-            CopyFromFile copyFromFile = new CopyFromFile(this.openFileDialog_DeviceAdjustment.FileName, this.device);
-            // Exceptions from the copy dialog are reported through the service instead of
-            // propagating to the caller.
-            try
+            using (CopyFromFile copyFromFile = new CopyFromFile(this.openFileDialog_DeviceAdjustment.FileName, this.device))
             {
-                copyFromFile.ShowDialog();
-            }
-            catch (Exception ex)
-            {
-                ((IService)(BService.Instance as IRegisterService)).ShowException(ex, this);
+                // Exceptions from the copy dialog are reported through the service instead of
+                // propagating to the caller.
+                try
+                {
+                    copyFromFile.ShowDialog();
+                }
+                catch (Exception ex)
+                {
+                    ((IService)(BService.Instance as IRegisterService)).ShowException(ex, this);
+                }
             }
 
         }
